@@ -1,0 +1,6 @@
+namespace garvoVo.Logic.ABV.AI
+{
+    public interface IabvAI
+    {
+    }
+}

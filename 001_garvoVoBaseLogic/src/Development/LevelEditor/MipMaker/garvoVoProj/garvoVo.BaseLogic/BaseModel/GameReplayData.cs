@@ -1,0 +1,9 @@
+using System;
+
+namespace garvoVo.BaseLogic.BaseModel
+{
+    [Serializable]
+    public class GameReplayData
+    {
+    }
+}

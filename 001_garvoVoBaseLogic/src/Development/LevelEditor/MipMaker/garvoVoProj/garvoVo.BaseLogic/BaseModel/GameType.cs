@@ -1,0 +1,9 @@
+namespace garvoVo.BaseLogic.BaseModel
+{
+    public enum GameType
+    {
+        LocalAI,
+        Player,
+        DUO
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace garvoVo.BaseLogic.Profile
+{
+    [Serializable]
+    public class AchievementInfo
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace garvoVo.Logic.Base.garvoVoApiCommands
+{
+    [Serializable]
+    public class CreatePasswordResetTokenApiCommand
+    {
+        public string Email { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace garvoVo.BaseLogic.garvoVoApiCommands.Replys
+{
+    [Serializable]
+    public class EmptyApiReply
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace garvoVo.BaseLogic.garvoVoMessaging.Messages
+{
+    public enum LimitCodes
+    {
+        FRIENDS,
+        GAMES
+    }
+}

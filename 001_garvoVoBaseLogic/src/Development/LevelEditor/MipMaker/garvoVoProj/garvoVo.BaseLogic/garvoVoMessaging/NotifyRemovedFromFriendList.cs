@@ -1,0 +1,16 @@
+using System;
+using garvoVo.BaseLogic.Profile;
+
+namespace garvoVo.Logic.Base.garvoVoMessaging
+{
+    [Serializable]
+    public class NotifyRemovedFromFriendList : garvoVoMessageBase
+    {
+        public NotifyRemovedFromFriendList()
+        {
+            MessageType = typeof(NotifyRemovedFromFriendList).ToString();
+        }
+
+        public FriendInfo FriendInfo { get; set; }
+    }
+}

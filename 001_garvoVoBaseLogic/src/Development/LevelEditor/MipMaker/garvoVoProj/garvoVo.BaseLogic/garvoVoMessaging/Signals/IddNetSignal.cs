@@ -1,0 +1,6 @@
+namespace garvoVo.BaseLogic.garvoVoMessaging.Signals
+{
+    public interface IddNetSignal
+    {
+    }
+}
