@@ -3,7 +3,6 @@ using Assets.Scripts.ABVHubs;
 using garvoVo.BaseLogic;
 using garvoVo.BaseLogic.BaseModel;
 using garvoVo.BaseLogic.garvoVoMessaging;
-using garvoVo.BaseLogic.Model;
 using garvoVo.BaseLogic.Profile;
 using garvoVo.Logic.ABV.Model;
 using System;

@@ -1,7 +1,6 @@
 using Assets._GarvoVoLibs.UI.TrashMan;
 using garvoVo.BaseLogic;
 using garvoVo.BaseLogic.BaseModel;
-using garvoVo.BaseLogic.Model;
 using garvoVo.Logic.ABV.Model;
 using I2.Loc;
 using System.Linq;

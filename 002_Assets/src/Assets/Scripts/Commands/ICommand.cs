@@ -1,0 +1,9 @@
+using Promises;
+
+namespace Assets.Scripts.Commands
+{
+    public interface ICommand
+    {
+        Promise<object> Execute();
+    }
+}

@@ -1,0 +1,50 @@
+using garvoVo.BaseLogic.garvoVoMessaging.Signals;
+using Newtonsoft.Json;
+using Promises;
+
+// Connection to the server's hubs: each hub call posts the packed signal and unpacks the reply signal.
+public class SRManager : zfMonoBehaviourSingleton<SRManager>
+{
+    private string uri;
+
+    public bool IsOnline
+    {
+        get { return garvoVoIdentityManager._.CheckAccessTokenValid(); }
+    }
+
+    public void SetUri(string newUri)
+    {
+        uri = newUri;
+    }
+
+    public Promise<object> Connect()
+    {
+        var def = new Deferred();
+        garvoVoIdentityManager._.RegisterOrLogin()
+            .Done(() => LPManager._.Login().Done(() => def.Resolve()).Fail(() => def.Reject()))
+            .Fail(() => def.Reject());
+        return def.Promise();
+    }
+
+    public Promise<TReply> Call<TReply, TSignal>(string hub, string method, TSignal signal)
+        where TReply : garvoVoBaseSignal<TReply>, new()
+        where TSignal : garvoVoBaseSignal<TSignal>, new()
+    {
+        var settings = WebServiceHelper.JsonSettings;
+        var def = new Deferred<TReply>();
+        var body = JsonConvert.SerializeObject(signal.Pack(s => JsonConvert.SerializeObject(s, settings)), settings);
+        WebServiceHelper._.Post((uri ?? WebServiceHelper._.BaseUrl) + "hubs/" + hub + "/" + method, body, text =>
+        {
+            var reply = JsonConvert.DeserializeObject<TReply>(text, settings).Unpack(json => JsonConvert.DeserializeObject<TReply>(json, settings));
+            if (reply.Error != null)
+            {
+                def.Reject(reply);
+            }
+            else
+            {
+                def.Resolve(reply);
+            }
+        }, error => def.Reject(new TReply { Error = error }));
+        return def.Promise();
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+// The last known server time (UTC).
+public class ServerTimeHolder : zfMonoBehaviourSingleton<ServerTimeHolder>
+{
+    public DateTime Time { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Assets._GarvoVoSharedScripts.BaseInterfaces
+{
+    public interface IMenuScreenManagerBase
+    {
+    }
+}

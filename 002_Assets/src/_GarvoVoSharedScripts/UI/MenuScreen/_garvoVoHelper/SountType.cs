@@ -1,0 +1,9 @@
+namespace Assets._GarvoVoSharedScripts.UI.MenuScreen
+{
+    public enum SountType
+    {
+        FX,
+        Music,
+        NoMusic_FX
+    }
+}

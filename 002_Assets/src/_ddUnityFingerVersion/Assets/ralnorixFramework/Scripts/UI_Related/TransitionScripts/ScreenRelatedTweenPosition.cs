@@ -1,0 +1,5 @@
+public enum ScreenRelatedTweenPosition
+{
+    Custom,
+    Center
+}

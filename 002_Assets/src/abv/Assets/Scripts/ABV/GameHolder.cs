@@ -1,0 +1,5 @@
+using garvoVo.Logic.ABV.Model;
+
+public class GameHolder : GameHolderBase<Game, Player, Statistics>
+{
+}

@@ -1,0 +1,39 @@
+using UnityEngine.UI;
+
+public class OptionsManager : zfMonoBehaviourSingleton<OptionsManager>
+{
+    public SetLanguage[] LanguageToggles;
+    public Toggle SoundToggle;
+    public Toggle QualityToggle;
+
+    public void Init()
+    {
+        foreach (var language in LanguageToggles)
+        {
+            language.Init();
+        }
+        SoundToggle.isOn = MonoBehaviourSingleton<SoundManager>.Instance.PlaySoundFX;
+        QualityToggle.isOn = QualityManager.Instance.QualitySetting;
+    }
+
+    public void SoundToggled(bool on)
+    {
+        MonoBehaviourSingleton<SoundManager>.Instance.TogglePlayMusic(on);
+        MonoBehaviourSingleton<SoundManager>.Instance.TogglePlaySoundFX(on);
+    }
+
+    public void QualityToggled(bool on)
+    {
+        QualityManager.Instance.QualitySetting = on;
+    }
+
+    public void SetSpeed(int speed)
+    {
+        SpeedSlided(speed);
+    }
+
+    public void SpeedSlided(float speed)
+    {
+        zfTransitionQueueManager.Instance.Speed = speed;
+    }
+}

@@ -1,0 +1,7 @@
+public class YesNoActionPanelManager : zfMonoBehaviourSingleton<YesNoActionPanelManager>
+{
+    public void Hide()
+    {
+        gameObject.SetActive(false);
+    }
+}
