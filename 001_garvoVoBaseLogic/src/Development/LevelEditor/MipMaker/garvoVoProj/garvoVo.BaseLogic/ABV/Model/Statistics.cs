@@ -11,6 +11,14 @@ namespace garvoVo.Logic.ABV.Model
         {
             RessourceCollected = new Dictionary<RessourceType, int>();
             AnimalGathered = new Dictionary<AnimalType, int>();
+            foreach (RessourceType type in Enum.GetValues(typeof(RessourceType)))
+            {
+                RessourceCollected[type] = 0;
+            }
+            foreach (AnimalType type in Enum.GetValues(typeof(AnimalType)))
+            {
+                AnimalGathered[type] = 0;
+            }
         }
 
         public int PlayedMatches { get; set; }
