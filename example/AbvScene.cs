@@ -189,6 +189,10 @@ namespace ABV.Example
                 toggle.onValueChanged.AddListener(set.ApplyLanguage);
                 return set;
             }).ToArray();
+            foreach (var set in om.LanguageToggles)
+            {
+                set.GetComponent<Toggle>().onValueChanged.AddListener(on => om.LanguageToggles.Where(other => on && other != set).ToList().ForEach(other => other.GetComponent<Toggle>().isOn = false));
+            }
             om.SoundToggle = Check(ot, "Sound", "Sound", om.SoundToggled);
             om.QualityToggle = Check(ot, "Quality", "High quality", om.QualityToggled);
 

@@ -1,8 +1,21 @@
+using System;
+using System.IO;
+using System.Linq;
+using ABV.Example;
+using UnityEngine;
 using Xunit;
 using static ClientFixture;
 
 public class MenuTests
 {
+    // path of the running-games entry whose children show all the texts
+    static string Entry(params string[] texts)
+    {
+        var lines = Host.Screen();
+        return Enumerable.Range(1, 9).Select(i => "Running/Content/Entry(Clone)" + (i > 1 ? "#" + i : ""))
+            .FirstOrDefault(p => texts.All(t => lines.Any(l => l.TrimStart('[').StartsWith(p + "/" + t))));
+    }
+
     [Fact]
     public void MenuShowsItsButtonsAfterLoading()
     {
@@ -10,5 +23,104 @@ public class MenuTests
         string screen = Screen();
         Assert.Contains("Menu/PlayButton", screen);
         Assert.Contains("Menu/RunningButton", screen);
+    }
+
+    [Fact]
+    public void RunningGamesListShowsTheSeededGames()
+    {
+        Start("device-anna");
+        Host.Click("Menu/RunningButton");
+        Assert.NotNull(Entry("Type: Online", "Opponent: Ben", "Turn: Round 5", "Status: Your turn", "ExtraName1: No expansion", "Picture: <picture>"));
+        Assert.NotNull(Entry("Opponent: Clara", "Turn: Round 3", "Status: Waiting for opponent", "ExtraName1: Workshop", "ExtraName2: Silo"));
+        Assert.NotNull(Entry("Opponent: Ben", "Turn: Round 12", "Status: Game over"));
+        Assert.NotNull(Entry("Type: Duo", "Opponent: Clara", "Turn: Round 2"));
+        Assert.NotNull(Entry("Opponent: Ben", "Status: Ben invited you to a game.", "Accept", "Reject"));
+    }
+
+    [Fact]
+    public void MenuButtonsOpenTutorialCreditsDlcAndMoreGames()
+    {
+        Start("device-anna");
+        Assert.Contains("Tutorial/Page1: Build up your farm in twelve rounds.", Screen());
+        Host.Click("Tutorial/Next");
+        Host.Click("Tutorial/Next");
+        Host.Click("Tutorial/Next");
+        Assert.Contains("Tutorial/Page3: The richest farm wins.", Screen());
+        Host.Click("Tutorial/Previous");
+        string tutorial = Screen();
+        Assert.Contains("Tutorial/Page2: Place animals in your buildings.", tutorial);
+        Assert.DoesNotContain("Tutorial/Page3", tutorial);
+        Host.Click("Menu/CreditsButton");
+        Assert.Contains("Credits/Scroll/Text: ABV - a game by garvoVo", Screen());
+        Host.Click("Menu/DLCButton");
+        string dlc = Screen();
+        Assert.Contains("DLC/List: abv_buildings - owned\nabv_pics - free", dlc);
+        Assert.DoesNotContain("Menu/DLCNew", dlc);
+        Assert.DoesNotContain("Credits/", dlc);
+        Host.Click("Menu/MoreGamesButton");
+        string more = Screen();
+        Assert.Contains("MoreGames/Text: More games by garvoVo", more);
+        Assert.DoesNotContain("Menu/MoreGamesNew", more);
+    }
+
+    [Fact]
+    public void QuitButtonRequestsQuit()
+    {
+        Start("device-" + Guid.NewGuid());
+        Host.Click("Menu/QuitButton");
+        Assert.True(EngineHost.QuitRequested);
+    }
+
+    [Fact]
+    public void LocalGameAgainstTheAiShowsTheStartOverlayAndBackReturnsToTheMenu()
+    {
+        Start("device-" + Guid.NewGuid());
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Local");
+        string game = Screen();
+        Assert.Contains("StartOverlay/PlayerOne: You", game);
+        Assert.Contains("StartOverlay/PlayerTwo: Bertha", game);
+        Assert.Contains("Game/Round: Round 1", game);
+        Host.Click("Game/Back");
+        string menu = Screen();
+        Assert.DoesNotContain("Game/", menu);
+        Assert.Contains("[Play/Local] Against the AI", menu);
+    }
+
+    [Fact]
+    public void BugReportTypedInGameReachesTheServerAndThanks()
+    {
+        Start("device-" + Guid.NewGuid());
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Local");
+        Host.Type("Game/Chat/Input", "ixmetiasendbug");
+        string log = PasswordResetTests.ServerConsole(() =>
+        {
+            Host.Type("ReportBug/Info", "the sheep vanished");
+            Host.Click("ReportBug/Send");
+        });
+        Assert.Contains("Log uploaded (the sheep vanished)", log);
+        string screen = Screen();
+        Assert.Contains("Blocker/Text: Thank you, your report was sent.", screen);
+        Assert.DoesNotContain("ReportBug/", screen);
+        Host.Click("Blocker/Button");
+        Host.Type("Game/Chat/Input", "ixmetiasendbug");
+        Host.Type("ReportBug/Info", "testerachievement");
+        Host.Click("ReportBug/Send");
+        Assert.Contains("Notification/Text: Achievement unlocked: FirstGame", Screen());
+    }
+
+    [Fact]
+    public void WithoutNetworkProfileAndMessagesShowTheNoInternetBlocker()
+    {
+        AbvScene.Build("http://127.0.0.1:9/", "device-" + Guid.NewGuid(), Path.Combine(AppContext.BaseDirectory, "Resources"));
+        Host.Load();
+        Host.Click("Menu/ProfileButton");
+        Assert.Contains("Blocker/Text: No internet connection.", Screen());
+        Host.Click("Blocker/Button");
+        Host.Click("Menu/MessagesButton");
+        string screen = Screen();
+        Assert.Contains("Blocker/Text: No internet connection.", screen);
+        Assert.DoesNotContain("Messages/Content/", screen);
     }
 }

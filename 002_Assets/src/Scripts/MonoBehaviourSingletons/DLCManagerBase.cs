@@ -15,10 +15,10 @@ public class DLCManagerBase<TGame, TPlayer, TStatistics> : zfMonoBehaviourSingle
     public void Init()
     {
         DLCListText.text = string.Empty;
-        MessageManager.GameHub.IAPs(new EmptySignal()).Done(signal =>
+        garvoVoIdentityManager._.RegisterOrLogin().Done(() => MessageManager.GameHub.IAPs(new EmptySignal()).Done(signal =>
         {
             DLCListText.text = string.Join("\n", signal.IAPs.Select(dlc => dlc + " - " + ScriptLocalization.Get("Owned"))
                 .Concat(signal.FreeIAPs.Select(dlc => dlc + " - " + ScriptLocalization.Get("Free"))));
-        });
+        }));
     }
 }

@@ -35,7 +35,7 @@ public abstract class OnlinePlayManagerBase<TGame, TPlayer, TStatistics> : zfMon
 
     public IEnumerator Fill(List<TGame> games, List<TGame> duoGames, List<NotifyCustomTwoPlayerGameCreated> invites, Guid focusid)
     {
-        games.AddRange(duoGames);
+        games.AddRange(duoGames.FindAll(duo => !games.Exists(game => game.GetId().Equals(duo.GetId()))));
         foreach (var game in games)
         {
             if (invites.Exists(invite => invite.GameId == game.GetId()))

@@ -28,6 +28,7 @@ public class ChatThreadsManager : zfMonoBehaviourSingleton<ChatThreadsManager>
     public Text MessagePrefab;
     public Text ChatTitle;
     public GameObject NewChatMessageIndicator;
+    private readonly HashSet<Guid> shownInvites = new HashSet<Guid>();
 
     public Promise LoadMyMessages()
     {
@@ -67,6 +68,7 @@ public class ChatThreadsManager : zfMonoBehaviourSingleton<ChatThreadsManager>
             entries.Add(child.gameObject);
         }
         entries.ForEach(Destroy);
+        shownInvites.Clear();
         ChatTitle.text = string.Empty;
         NewChatMessageIndicator.SetActive(false);
     }
@@ -74,6 +76,10 @@ public class ChatThreadsManager : zfMonoBehaviourSingleton<ChatThreadsManager>
     private void Add(ChatThreadMessage message)
     {
         bool invite = message.Notification is NotifyCustomTwoPlayerGameCreated;
+        if (invite && !shownInvites.Add(message.Notification.MessageID))
+        {
+            return;
+        }
         var entry = Instantiate(invite ? InvitePrefab : MessagePrefab.gameObject);
         entry.transform.SetParent(Content);
         entry.SetActive(true);

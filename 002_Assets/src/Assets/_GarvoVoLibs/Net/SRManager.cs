@@ -1,11 +1,13 @@
+using System;
 using garvoVo.BaseLogic.garvoVoMessaging.Signals;
 using Newtonsoft.Json;
 using Promises;
 
-// Connection to the server's hubs: each hub call posts the packed signal and unpacks the reply signal.
+// Connection to the server's hubs: each hub call posts the packed signal and unpacks the reply signal, one call at a time in order.
 public class SRManager : zfMonoBehaviourSingleton<SRManager>
 {
     private string uri;
+    private Deferred busy;
 
     public bool IsOnline
     {
@@ -33,8 +35,12 @@ public class SRManager : zfMonoBehaviourSingleton<SRManager>
         var settings = WebServiceHelper.JsonSettings;
         var def = new Deferred<TReply>();
         var body = JsonConvert.SerializeObject(signal.Pack(s => JsonConvert.SerializeObject(s, settings)), settings);
-        WebServiceHelper._.Post((uri ?? WebServiceHelper._.BaseUrl) + "hubs/" + hub + "/" + method, body, text =>
+        var url = (uri ?? WebServiceHelper._.BaseUrl) + "hubs/" + hub + "/" + method;
+        var previous = busy;
+        var current = busy = new Deferred();
+        Action send = () => WebServiceHelper._.Post(url, body, text =>
         {
+            current.Resolve();
             var reply = JsonConvert.DeserializeObject<TReply>(text, settings).Unpack(json => JsonConvert.DeserializeObject<TReply>(json, settings));
             if (reply.Error != null)
             {
@@ -44,7 +50,19 @@ public class SRManager : zfMonoBehaviourSingleton<SRManager>
             {
                 def.Resolve(reply);
             }
-        }, error => def.Reject(new TReply { Error = error }));
+        }, error =>
+        {
+            current.Resolve();
+            def.Reject(new TReply { Error = error });
+        });
+        if (previous == null)
+        {
+            send();
+        }
+        else
+        {
+            previous.Always(send);
+        }
         return def.Promise();
     }
 }

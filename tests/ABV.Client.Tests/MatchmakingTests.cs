@@ -1,0 +1,41 @@
+using System;
+using ABV.Example;
+using Xunit;
+using static ClientFixture;
+using static Remote;
+
+public class MatchmakingTests
+{
+    [Fact]
+    public void RankedQueueWaitsUntilASecondPlayerMakesTheGame()
+    {
+        Remote me = new Remote(), other = new Remote();
+        Start(me.Device);
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Ranked");
+        Host.Click("Play/Join/JoinButton");
+        Assert.Contains("Play/InQueue: Waiting in the ranked queue", Shown("Play/InQueue"));
+        other.JoinQueue();
+        Host.Wait(1.5f);
+        Host.Settle();
+        string screen = Screen();
+        Assert.DoesNotContain("Play/InQueue", screen);
+        Assert.Contains("Menu/OpenGames: 1", screen);
+        Host.Click("Menu/RunningButton");
+        Assert.NotNull(Entry("Opponent: " + other.Name, "Status: Your turn"));
+    }
+
+    [Fact]
+    public void CancelledMatchShowsTheBlocker()
+    {
+        var me = new Remote();
+        Start(me.Device);
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Ranked");
+        Host.Click("Play/Join/Close");
+        Push(me.Id, Msg("BaseLogic.garvoVoMessaging.MatchMaking.MatchmakingCanceledStreamMessage", "\"GameId\":\"" + Guid.NewGuid() + "\""));
+        Assert.Contains("Blocker/Text: Your opponent cancelled.", Screen());
+        Host.Click("Blocker/Button");
+        Assert.DoesNotContain("Blocker/Text", Screen());
+    }
+}
