@@ -2,8 +2,7 @@ using UnityEngine;
 
 public enum GameState
 {
-    InMenu,
-    InGame
+    InMenu
 }
 
 public class TopPanelManager : zfMonoBehaviourSingleton<TopPanelManager>
