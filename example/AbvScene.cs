@@ -57,6 +57,7 @@ namespace ABV.Example
             m.AddComponent<MessageManager>();
             m.AddComponent<GameHolder>();
             m.AddComponent<ABVMatchMakingManager>();
+            m.AddComponent<FastQueueMatchMakingManager>();
             m.AddComponent<AIHolderBase<IAIObject<IabvAI>, IabvAI>>();
             m.AddComponent<InternetReachabilityVerifier>().customMethodURL = serverUrl;
             m.AddComponent<PrefabHolder>().BuildingHUDs = Enum.GetNames(typeof(BuildingType)).Select(n =>

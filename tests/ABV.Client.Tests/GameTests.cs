@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using ABV.Example;
+using garvoVo.BaseLogic.BaseModel;
 using garvoVo.BaseLogic.garvoVoApiCommands.Replys;
 using garvoVo.BaseLogic.garvoVoMessaging.Signals;
 using garvoVo.BaseLogic.garvoVoMessaging.Signals.Games;
@@ -70,6 +71,24 @@ public class GameTests
         Host.Click(Entry("Opponent: " + other.Name, "Status: Your turn") + "/Surrender");
         Assert.NotNull(Entry("Opponent: " + other.Name, "Status: Game over"));
         Assert.True(other.Call<GameSignal, GameReplySignal<Game>>("abv/Game", new GameSignal { GameId = gameId }).Game.MetaGameInfos.GameEnded);
+    }
+
+    [Fact]
+    public void ReplayControlsPauseStepAndPlayAdvanceTheReplay()
+    {
+        Start("device-" + Guid.NewGuid());
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Local");
+        MessageManager._.DisplayReplayGame(new GameReplayData());
+        Host.Wait(3);
+        Assert.Contains("[Game/ReplayPause]", Screen());
+        Host.Click("Game/ReplayPause");
+        Assert.DoesNotContain("[Game/ReplayPause]", Screen());
+        Host.Click("Game/ReplayStep");
+        Assert.Equal(1, ReplayManager._.TurnStepIndex);
+        Host.Click("Game/ReplayPlay");
+        Assert.Equal(2, ReplayManager._.TurnStepIndex);
+        Assert.Contains("[Game/ReplayPause]", Screen());
     }
 }
 

@@ -1,5 +1,6 @@
 using System;
 using ABV.Example;
+using garvoVo.BaseLogic.garvoVoMessaging.Signals;
 using Xunit;
 using static ClientFixture;
 using static Remote;
@@ -23,6 +24,18 @@ public class MatchmakingTests
         Assert.Contains("Menu/OpenGames: 1", screen);
         Host.Click("Menu/RunningButton");
         Assert.NotNull(Entry("Opponent: " + other.Name, "Status: Your turn"));
+    }
+
+    [Fact]
+    public void FastQueueJoinsByItsButtonAndLeavesWhenTheAppPauses()
+    {
+        var me = new Remote();
+        Start(me.Device);
+        Host.Click("Menu/RunningButton");
+        Host.Gui("JoinFastQueue");
+        Assert.True(me.Call<StringSignal, BoolSignal>("abv/IsInRankedQueue", new StringSignal("abv")).Value);
+        Host.Pause();
+        Assert.False(me.Call<StringSignal, BoolSignal>("abv/IsInRankedQueue", new StringSignal("abv")).Value);
     }
 
     [Fact]
