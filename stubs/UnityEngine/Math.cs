@@ -33,16 +33,6 @@ namespace UnityEngine
             get { return magnitude > 1e-5f ? this / magnitude : zero; }
         }
 
-        public static float Distance(Vector2 a, Vector2 b)
-        {
-            return (a - b).magnitude;
-        }
-
-        public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
-        {
-            return LerpUnclamped(a, b, Math.Clamp(t, 0, 1));
-        }
-
         public static Vector2 LerpUnclamped(Vector2 a, Vector2 b, float t)
         {
             return a + (b - a) * t;
@@ -120,11 +110,6 @@ namespace UnityEngine
             return (a - b).magnitude;
         }
 
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            return LerpUnclamped(a, b, Math.Clamp(t, 0, 1));
-        }
-
         public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
         {
             return a + (b - a) * t;
@@ -183,11 +168,6 @@ namespace UnityEngine
             get { return new Quaternion(0, 0, 0, 1); }
         }
 
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
-        {
-            return LerpUnclamped(a, b, Math.Clamp(t, 0, 1));
-        }
-
         public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
         {
             var q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
@@ -236,11 +216,6 @@ namespace UnityEngine
         public static Color clear
         {
             get { return new Color(0, 0, 0, 0); }
-        }
-
-        public static Color Lerp(Color a, Color b, float t)
-        {
-            return LerpUnclamped(a, b, Math.Clamp(t, 0, 1));
         }
 
         public static Color LerpUnclamped(Color a, Color b, float t)
