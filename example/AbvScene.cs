@@ -41,6 +41,7 @@ namespace ABV.Example
 
             var m = Obj(root, "Managers");
             m.AddComponent<EventSystem>();
+            m.AddComponent<TabSelect>();
             m.AddComponent<WebServiceHelper>().BaseUrl = serverUrl;
             m.AddComponent<SRManager>();
             m.AddComponent<LPManager>();
