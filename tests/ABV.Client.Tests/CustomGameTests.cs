@@ -46,6 +46,38 @@ public class CustomGameTests
     }
 
     [Fact]
+    public void CustomGameTheServerRefusesShowsTheRestoreTextAndTheDlcScreen()
+    {
+        Remote me = new Remote();
+        Start(me.Device);
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Friend");
+        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequest", Friend(Guid.NewGuid().ToString(), "Gone")));
+        Host.Click("Play/Friend");
+        Host.Click("Play/Custom");
+        string screen = Screen();
+        Assert.Contains("Blocker/Text: The game could not be started.", screen);
+        Assert.Contains("DLC/List: abv_pics - free", screen);
+        Assert.DoesNotContain("Game/PlayerOne", screen);
+    }
+
+    [Fact]
+    public void InviteRejectedInTheMessagesLeavesTheMessagesAndTheRunningList()
+    {
+        Remote me = new Remote(), friend = new Remote();
+        Invite(me, friend);
+        Start(friend.Device);
+        Host.Click("Menu/MessagesButton");
+        Host.Click("Messages/Content/Invite(Clone)/Reject");
+        Assert.DoesNotContain("Messages/Content/Invite", Screen());
+        Start(friend.Device);
+        Host.Click("Menu/MessagesButton");
+        Assert.DoesNotContain("Messages/Content/Invite", Screen());
+        Host.Click("Menu/RunningButton");
+        Assert.Null(Entry("Opponent: " + me.Name));
+    }
+
+    [Fact]
     public void RejectedInvitesLeaveTheInviteesAndTheCreatorsLists()
     {
         Remote me = new Remote(), friend = new Remote();

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using ABV.Example;
 using UnityEngine;
 using Xunit;
@@ -35,13 +36,21 @@ public class MenuTests
         Assert.NotNull(Entry("Opponent: Ben", "Turn: Round 12", "Status: Game over"));
         Assert.NotNull(Entry("Type: Duo", "Opponent: Clara", "Turn: Round 2"));
         Assert.NotNull(Entry("Opponent: Ben", "Status: Ben invited you to a game.", "Accept", "Reject"));
+        Assert.Equal(5, Host.Screen().Count(l => Regex.IsMatch(l, @"^\[Running/Content/[^/]+\]$")));
+        string ben = Entry("Opponent: Ben", "Turn: Round 5");
+        Assert.Equal(new[] { .091, 0, .2, .308, .182, .111, .1, .231 }, new[] { "Me", "Opp" }.SelectMany(p => new[] { "Pigs", "Horses", "Cows", "Sheep" }
+            .Select(n => Math.Round(Host.Find(ben + "/" + p + "/" + n).transform.localScale.y, 3))));
     }
 
     [Fact]
     public void MenuButtonsOpenTutorialCreditsDlcAndMoreGames()
     {
         Start("device-anna");
-        Assert.Contains("Tutorial/Page1: Build up your farm in twelve rounds.", Screen());
+        string first = Screen();
+        Assert.Contains("Tutorial/Page1: Build up your farm in twelve rounds.", first);
+        Assert.DoesNotContain("Play/Title", first);
+        Assert.Contains("Menu/DLCNew: new DLC", first);
+        Assert.Contains("Menu/MoreGamesNew: new games", first);
         Host.Click("Tutorial/Next");
         Host.Click("Tutorial/Next");
         Host.Click("Tutorial/Next");
@@ -61,6 +70,20 @@ public class MenuTests
         string more = Screen();
         Assert.Contains("MoreGames/Text: More games by garvoVo", more);
         Assert.DoesNotContain("Menu/MoreGamesNew", more);
+    }
+
+    [Fact]
+    public void LaterStartOpensThePlayPanelAndShowsOnlyUnseenNews()
+    {
+        AbvScene.Build(Url, "device-anna", Path.Combine(AppContext.BaseDirectory, "Resources"));
+        PlayerPrefs.SetInt("FirstTime", 0);
+        PlayerPrefs.SetInt("DLCVersion", 1);
+        Host.Load();
+        string screen = Screen();
+        Assert.Contains("Play/Title: New game", screen);
+        Assert.DoesNotContain("Tutorial/", screen);
+        Assert.DoesNotContain("Menu/DLCNew", screen);
+        Assert.Contains("Menu/MoreGamesNew: new games", screen);
     }
 
     [Fact]
@@ -111,7 +134,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void WithoutNetworkProfileAndMessagesShowTheNoInternetBlocker()
+    public void WithoutNetworkProfileAndMessagesShowTheNoInternetBlockerAndBugReportsFail()
     {
         AbvScene.Build("http://127.0.0.1:9/", "device-" + Guid.NewGuid(), Path.Combine(AppContext.BaseDirectory, "Resources"));
         Host.Load();
@@ -122,5 +145,12 @@ public class MenuTests
         string screen = Screen();
         Assert.Contains("Blocker/Text: No internet connection.", screen);
         Assert.DoesNotContain("Messages/Content/", screen);
+        Host.Click("Blocker/Button");
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Local");
+        Host.Type("Game/Chat/Input", "ixmetiasendbug");
+        Host.Type("ReportBug/Info", "the sheep vanished");
+        Host.Click("ReportBug/Send");
+        Assert.Contains("Blocker/Text: The report could not be sent: ", Screen());
     }
 }

@@ -56,6 +56,14 @@ public class PasswordResetTests
         OpenResetWith("clara", "example", "com");
         string mail = ServerConsole(() => Host.Click("ResetPassword/Send"));
         Assert.Contains("[ResetCode/Reset]", Screen());
+        Host.Type("ResetCode/Password", "secret");
+        Host.Type("ResetCode/Repeat", "other");
+        Host.Click("ResetCode/Reset");
+        string refused = Screen();
+        Assert.Contains("ResetCode/CodeLabel: Code (red)", refused);
+        Assert.Contains("ResetCode/PasswordLabel: Password\n", refused);
+        Assert.Contains("ResetCode/RepeatLabel: Repeat (red)", refused);
+        Assert.DoesNotContain("Blocker/", refused);
         Host.Type("ResetCode/Code", "wrong");
         Host.Type("ResetCode/Password", "secret");
         Host.Type("ResetCode/Repeat", "secret");
@@ -66,7 +74,7 @@ public class PasswordResetTests
         Host.Click("ResetCode/Reset");
         string screen = Screen();
         Assert.DoesNotContain("ResetCode/", screen);
-        Assert.DoesNotContain("Wrong reset code", screen);
+        Assert.DoesNotContain("Blocker/", screen);
         Assert.Contains("[Profile/Login/Forgot]", screen);
     }
 }
