@@ -48,18 +48,27 @@ public class GameTests
     }
 
     [Fact]
-    public void ChatMessageTypedInGameReachesTheOtherPlayer()
+    public void ChatMessageTypedInGameReachesTheOtherPlayerWhoseNotificationOpensTheChat()
     {
-        Start("device-anna");
+        var (me, other, _) = MatchedPair();
+        Start(me.Device);
         Host.Click("Menu/RunningButton");
-        Host.Click(Entry("Opponent: Ben", "Turn: Round 5"));
-        Host.Type("Game/Chat/Input", "Hello Ben");
-        Assert.Contains("Game/Chat/Content/Chat1(Clone): Anna: Hello Ben", Screen());
-        Start("device-ben");
+        Host.Click(Entry("Opponent: " + other.Name));
+        Host.Type("Game/Chat/Input", "");
+        Host.Type("Game/Chat/Input", "Hello");
+        Assert.Contains("Game/Chat/Content/Chat1(Clone): " + me.Name + ": Hello", Screen());
+        Start(other.Device);
         Host.Click("Menu/RunningButton");
-        string ben = Shown("Notification/Text: Anna: Hello Ben");
-        Assert.Contains("Notification/Text: Anna: Hello Ben", ben);
-        Assert.Contains("Menu/MessagesNew: new messages", ben);
+        // in the menu: notified and marked; the empty text was never sent
+        string screen = Shown("Notification/Text");
+        foreach (var line in new[] { "Notification/Text: " + me.Name + ": Hello", "Menu/MessagesNew: new messages", "TopPanel/NewMessages: new messages" })
+        {
+            Assert.Contains(line, screen);
+        }
+        Host.Click("Notification");
+        screen = Screen();
+        Assert.Contains("Messages/ChatTitle: " + me.Name, screen);
+        Assert.DoesNotContain("MessagesNew", screen);
     }
 
     [Fact]
@@ -89,6 +98,32 @@ public class GameTests
         Host.Click("Game/ReplayPlay");
         Assert.Equal(2, ReplayManager._.TurnStepIndex);
         Assert.Contains("[Game/ReplayPause]", Screen());
+    }
+
+    [Fact]
+    public void QueuedCommandsRunDisplaysThenInteractionsThenRequestsAndEmptyQueuesDropsThem()
+    {
+        Start("device-" + Guid.NewGuid());
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Local");
+        // the start display still runs: the request (as Game/Back), the interaction and the later display wait for it
+        MessageManager._.RequestBackToMenu(false);
+        MessageManager._.InteractionAdvanceReplay();
+        MessageManager._.DisplayReplayGame(new GameReplayData());
+        Assert.Contains("StartOverlay/PlayerOne: You", Screen());
+        Assert.False(ReplayManager._.ReplayActive);
+        Host.Wait(3);
+        Assert.Equal(1, ReplayManager._.TurnStepIndex);
+        Assert.False(ReplayManager._.ReplayActive);
+        Assert.DoesNotContain("Game/", Screen());
+        Assert.True(MessageManager._.AreQueuesEmpty());
+        Host.Click("Play/Local");
+        MessageManager._.RequestBackToMenu(false);
+        MessageManager._.EmptyQueues();
+        MessageManager._.DisplayReplayGame(new GameReplayData());
+        Assert.True(ReplayManager._.ReplayActive);
+        Host.Wait(3);
+        Assert.Contains("Game/PlayerOne", Screen());
     }
 }
 

@@ -1,7 +1,11 @@
+using System;
+using System.IO;
+using System.Reflection;
 using ABV.Example;
 using UnityEngine.UI;
 using Xunit;
 using static ClientFixture;
+using static Remote;
 
 public class ProfileTests
 {
@@ -9,7 +13,7 @@ public class ProfileTests
         + "{\"garvoVoAccountID\":\"33333333-3333-3333-3333-333333333333\",\"DisplayName\":\"Clara\",\"ProfilePicUrl\":\"abv_std\"}}";
 
     [Fact]
-    public void OwnProfileShowsStatisticsFriendsAndPicture()
+    public void OwnProfileShowsStatisticsFriendsAndPictureAndKeepsTheFriendsThreeMinutes()
     {
         Start("device-anna");
         Host.Click("Menu/ProfileButton");
@@ -22,14 +26,22 @@ public class ProfileTests
         Assert.DoesNotContain("Blocker/", screen);
         var picture = Host.Find("Profile/Picture").GetComponent<RawImage>().texture;
         Assert.Equal(8, picture.width);
+        Push(Anna, Msg("Logic.Base.garvoVoMessaging.NotifyRemovedFromFriendList", Friend(Ben, "Ben")));
+        // my friends stay cached for three minutes after their last fetch (measured with DateTime.UtcNow), then come from the server again
+        foreach (var (minutes, friends) in new[] { (2.9, "Clara"), (3.0, "Ben\nClara") })
+        {
+            typeof(ProfileRepo).GetField("lastMyFriendsget", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProfileRepo.Instance, DateTime.UtcNow.AddMinutes(-minutes));
+            Host.Click("Profile/Mine");
+            Assert.Contains("Profile/Friends: " + friends + "\n", Screen() + "\n");
+        }
     }
 
     [Fact]
-    public void FriendRequestNotificationOpensTheOtherPlayersProfile()
+    public void FriendRequestNotificationOpensTheOtherPlayersProfileAndRefreshesTheFriend()
     {
         Start("device-anna");
         Host.Click("Menu/ProfileButton");
-        Push(Anna, ClaraRequest);
+        Push(Anna, ClaraRequest.Replace("\"Clara\"", "\"Klara\""));
         Host.Click("Notification");
         string screen = Screen();
         Assert.Contains("Profile/Name: Clara", screen);
@@ -37,13 +49,21 @@ public class ProfileTests
         Assert.Contains("Profile/ELO: 1185", screen);
         Assert.Contains("Profile/Lost: 1", screen);
         Assert.DoesNotContain("[Profile/Logout]", screen);
+        Host.Click("Profile/Mine");
+        Assert.Contains("Profile/Friends: Ben\nClara", Screen());
     }
 
     [Fact]
-    public void FriendRequestInGameOpensTheSmallProfileWithRank()
+    public void FriendRequestInGameOpensTheSmallProfileWithRankAndPicture()
     {
+        string root = UnifiedIO.Directory.Root, cache = Path.Combine(UnifiedIO.Directory.Root = Path.Combine(root, Guid.NewGuid().ToString()), "profilepics");
         Start("device-anna");
+        foreach (var pic in new[] { "abv_farmer.png", "lhb_7.png" })
+        {
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Resources", "ai_0.png"), Path.Combine(cache, pic));
+        }
         Host.Click("Menu/ProfileButton");
+        Assert.Equal(1, Width("Profile/Picture")); // my abv_farmer from the cache, the server's is 8 px
         Host.Click("Menu/PlayButton");
         Host.Click("Play/Local");
         Push(Anna, ClaraRequest);
@@ -55,7 +75,25 @@ public class ProfileTests
         Assert.Contains("SmallProfile/Rank0: Rank 0", screen);
         Assert.DoesNotContain("SmallProfile/Rank1", screen);
         Assert.Contains("SmallProfile/Picture: <picture>", screen);
+        Assert.Equal(1, Width("SmallProfile/Picture")); // abv_std from the resources
         Host.Click("SmallProfile/Close");
         Assert.DoesNotContain("SmallProfile/", Screen());
+        // abv_sheep downloaded from the server and cached; an id without a prefix is an lhb picture (here the cached lhb_7)
+        foreach (var (pic, width) in new[] { ("abv_sheep", 8), ("H7", 1) })
+        {
+            Push(Anna, ClaraRequest.Replace("abv_std", pic));
+            Shown("Notification/Text");
+            Host.Settle();
+            Host.Click("Notification");
+            Assert.Equal(width, Width("SmallProfile/Picture"));
+        }
+        Assert.True(File.Exists(Path.Combine(cache, "abv_sheep.png")));
+        Directory.Delete(UnifiedIO.Directory.Root, true);
+        UnifiedIO.Directory.Root = root;
+    }
+
+    static int Width(string path)
+    {
+        return Host.Find(path).GetComponent<RawImage>().texture.width;
     }
 }

@@ -56,10 +56,15 @@ public class PushMessageTests
     }
 
     [Fact]
-    public void ChatMessageForTheOpenGameShowsInTheGameChat()
+    public void ChatMessageForTheOpenGameShowsInTheGameChatButAnEmptyOneDoesNot()
     {
         OpenGame1();
-        Push(Anna, Messages("NotifyNewChatMessage", "\"Sender\":{\"Id\":\"" + Ben + "\",\"DisplayName\":\"Ben\"},\"Receiver\":{\"Id\":\"" + Game1 + "\",\"DisplayName\":\"Game\"},\"ChatMessage\":\"Your move\""));
+        foreach (var text in new[] { "", "Your move" })
+        {
+            Assert.False(Host.Find("Game/ChatButton/New").activeSelf);
+            Push(Anna, Messages("NotifyNewChatMessage", "\"Sender\":{\"Id\":\"" + Ben + "\",\"DisplayName\":\"Ben\"},\"Receiver\":{\"Id\":\"" + Game1 + "\",\"DisplayName\":\"Game\"},\"ChatMessage\":\"" + text + "\""));
+        }
+        Assert.Equal(1, Host.Find("Game/Chat/Content").transform.childCount);
         string screen = Screen();
         Assert.Contains("Game/Chat/Content/Chat2(Clone): Ben: Your move", screen);
         Assert.DoesNotContain("Notification/Text", screen);
