@@ -53,7 +53,7 @@ namespace ABV.Example
             parameters.AINames = new[] { "Bertha", "Karl" };
             m.AddComponent<ProfilePicsRepo>();
             m.AddComponent<ProfileRepo>();
-            m.AddComponent<QualityManager>().QualityObjects = new GameObject[0];
+            m.AddComponent<QualityManager>().QualityObjects = new[] { Obj(root, "Effects") };
             m.AddComponent<zfTransitionQueueManager>().Queues = queues;
             m.AddComponent<MessageManager>();
             m.AddComponent<GameHolder>();

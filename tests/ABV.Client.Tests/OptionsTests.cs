@@ -45,9 +45,13 @@ public class OptionsTests
         Assert.Equal(0, PlayerPrefs.GetInt("PlaySoundFX", 1));
         Host.Toggle("Options/Sound", true);
         Assert.True(theme.isPlaying);
+        var effects = Host.Find("Effects");
+        Assert.True(effects.activeSelf);
         Host.Toggle("Options/Quality", false);
         Assert.Equal(0, PlayerPrefs.GetInt("QualitySetting", 1));
+        Assert.False(effects.activeSelf);
         Host.Toggle("Options/Quality", true);
         Assert.Equal(1, PlayerPrefs.GetInt("QualitySetting", 0));
+        Assert.True(effects.activeSelf);
     }
 }
