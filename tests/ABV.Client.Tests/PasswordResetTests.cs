@@ -65,7 +65,6 @@ public class PasswordResetTests
         Assert.Contains("ResetCode/RepeatLabel: Repeat (red)", refused);
         Assert.DoesNotContain("Blocker/", refused);
         Host.Type("ResetCode/Code", "wrong");
-        Host.Type("ResetCode/Password", "secret");
         Host.Type("ResetCode/Repeat", "secret");
         Host.Click("ResetCode/Reset");
         Assert.Contains("Blocker/Text: Wrong reset code", Screen());
