@@ -258,6 +258,7 @@ namespace GameServer
                     Receiver = new ChatParticipant { Id = g.Id, DisplayName = "Game" },
                     ChatMessage = s.ChatThreadMessage.Message
                 });
+                Acc(Other(g, me.Id)).Notifications.ChatMessages.Add(new ChatThreadMessage { Sender = me.Id, Message = s.ChatThreadMessage.Message });
                 return new EmptySignal();
             });
             On<GuidSignal, EmptySignal>("abv/Surrender", (me, s) =>

@@ -39,6 +39,11 @@ public class GameTests
     {
         Start("device-anna");
         Host.Click("Menu/RunningButton");
+        // a local game is not counted: the server knows none of them
+        Host.Click("Menu/PlayButton");
+        Host.Click("Play/Local");
+        Host.Click("Game/Back");
+        Host.Click("Menu/RunningButton");
         Host.Click(Entry("Opponent: Ben", "Turn: Round 5"));
         Assert.Contains("Game/Next/Count: 1", Screen());
         Host.Click("Game/Next");
@@ -68,6 +73,7 @@ public class GameTests
         Host.Click("Notification");
         screen = Screen();
         Assert.Contains("Messages/ChatTitle: " + me.Name, screen);
+        Assert.Contains("Messages/Content/Message(Clone): Hello", screen);
         Assert.DoesNotContain("MessagesNew", screen);
     }
 

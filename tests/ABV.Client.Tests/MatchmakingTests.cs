@@ -31,7 +31,6 @@ public class MatchmakingTests
     {
         var me = new Remote();
         Start(me.Device);
-        Host.Click("Menu/RunningButton");
         Host.Gui("JoinFastQueue");
         Assert.True(me.Call<StringSignal, BoolSignal>("abv/IsInRankedQueue", new StringSignal("abv")).Value);
         Host.Pause();

@@ -78,8 +78,8 @@ public class ProfileTests
         Assert.Equal(1, Width("SmallProfile/Picture")); // abv_std from the resources
         Host.Click("SmallProfile/Close");
         Assert.DoesNotContain("SmallProfile/", Screen());
-        // abv_sheep downloaded from the server and cached; an id without a prefix is an lhb picture (here the cached lhb_7)
-        foreach (var (pic, width) in new[] { ("abv_sheep", 8), ("H7", 1) })
+        // abv_sheep downloaded from the server and cached; an id without a prefix is an lhb picture (here the cached lhb_7); one found nowhere shows none
+        foreach (var (pic, width) in new[] { ("abv_sheep", 8), ("H7", 1), ("abv_none", 0) })
         {
             Push(Anna, ClaraRequest.Replace("abv_std", pic));
             Shown("Notification/Text");
@@ -94,6 +94,7 @@ public class ProfileTests
 
     static int Width(string path)
     {
-        return Host.Find(path).GetComponent<RawImage>().texture.width;
+        var texture = Host.Find(path).GetComponent<RawImage>().texture;
+        return texture == null ? 0 : texture.width;
     }
 }

@@ -71,9 +71,18 @@ public class UiTests
         Assert.Contains("Notification/Text: Ben accepted your friend request.", Shown("Notification/Text"));
         Host.Wait(1.5f);
         Assert.Contains("Notification/Text: Ben accepted your friend request.", Screen());
-        Host.Click("Notification");
-        Assert.Contains("Profile/Name: Ben", Screen());
-        Assert.Contains("Notification/Text: Clara sent you a friend request.", Shown("Clara"));
+        var note = Host.Find("Notification").GetComponent<Button>();
+        note.onClick.Invoke();
+        for (int i = 0; i < 150 && !Screen().Contains("Notification/Text: Clara sent you a friend request."); i++)
+        {
+            Host.Frame();
+        }
+        // clicked while it slides in: the later ones still show
+        note.onClick.Invoke();
+        Host.Settle();
+        Assert.Contains("Profile/Name: Clara", Screen());
+        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequestAnswer", Friend("33333333-3333-3333-3333-333333333333", "Clara")));
+        Assert.Contains("Notification/Text: Clara accepted your friend request.", Shown("Clara accepted"));
     }
 
     [Fact]

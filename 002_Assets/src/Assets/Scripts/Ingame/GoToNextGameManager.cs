@@ -1,4 +1,5 @@
 using System;
+using garvoVo.BaseLogic.BaseModel;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,7 +15,7 @@ public class GoToNextGameManager : zfMonoBehaviourSingleton<GoToNextGameManager>
         foreach (var data in GameHolder._.Games.Values)
         {
             var game = data.Data;
-            if (game.Id != GameHolder._.CurrentGameGuid && !game.MetaGameInfos.GameEnded && game.CurrentPlayer == AccountInformationHolder.Instance.Id)
+            if (game.Id != GameHolder._.CurrentGameGuid && !game.MetaGameInfos.GameEnded && game.MetaGameInfos.GameType != GameType.LocalAI && game.CurrentPlayer == AccountInformationHolder.Instance.Id)
             {
                 next = game.Id;
                 count++;

@@ -38,7 +38,7 @@ public class SRManager : zfMonoBehaviourSingleton<SRManager>
         var url = (uri ?? WebServiceHelper._.BaseUrl) + "hubs/" + hub + "/" + method;
         var previous = busy;
         var current = busy = new Deferred();
-        Action send = () => WebServiceHelper._.Post(url, body, text =>
+        Action send = () => garvoVoIdentityManager._.RegisterOrLogin().Always(() => WebServiceHelper._.Post(url, body, text =>
         {
             current.Resolve();
             var reply = JsonConvert.DeserializeObject<TReply>(text, settings).Unpack(json => JsonConvert.DeserializeObject<TReply>(json, settings));
@@ -54,7 +54,7 @@ public class SRManager : zfMonoBehaviourSingleton<SRManager>
         {
             current.Resolve();
             def.Reject(new TReply { Error = error });
-        });
+        }));
         if (previous == null)
         {
             send();

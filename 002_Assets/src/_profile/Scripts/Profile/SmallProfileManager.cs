@@ -20,6 +20,7 @@ public abstract class SmallProfileManager : zfMonoBehaviourSingleton<SmallProfil
         {
             rank.gameObject.SetActive(false);
         }
+        ProfileImage.texture = null;
         ProfileManagerBase.GetProfileImage(picUrl).Done(texture => ProfileImage.texture = texture);
         GetRank();
         GetStatistics();
