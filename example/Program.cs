@@ -22,6 +22,8 @@ namespace ABV.Example
                 output.WriteLine("no answer from " + url);
                 return 1;
             }
+            Directory.CreateDirectory(UnifiedIO.Directory.Root);
+            EngineHost.PlayerPrefsFile = Path.Combine(UnifiedIO.Directory.Root, device + ".prefs.json");
             AbvScene.Build(url, device, Path.Combine(AppContext.BaseDirectory, "Resources"));
             Host.Load();
             var lines = new BlockingCollection<string>();

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using UnityEngine;
 
 namespace I2.Loc
 {
@@ -10,7 +11,11 @@ namespace I2.Loc
     {
         private static List<string[]> rows;
 
-        public static string CurrentLanguage { get; set; } = "English";
+        public static string CurrentLanguage
+        {
+            get { return PlayerPrefs.GetString("Language", "English"); }
+            set { PlayerPrefs.SetString("Language", value); }
+        }
 
         public static bool HasLanguage(string language)
         {

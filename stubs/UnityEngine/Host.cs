@@ -23,6 +23,8 @@ namespace UnityEngine
 
         public static string ResourcesFolder { get; set; }
 
+        public static string PlayerPrefsFile { get; set; }
+
         public static bool QuitRequested { get; internal set; }
 
         public static IEnumerable<GameObject> RootObjects
@@ -122,7 +124,7 @@ namespace UnityEngine
             nextKeys.Clear();
             buttons.Clear();
             nextButtons.Clear();
-            PlayerPrefs.values.Clear();
+            PlayerPrefs.Read();
             Selectable.allSelectables.Clear();
             EventSystem.current = null;
             Time.time = Time.deltaTime = 0;

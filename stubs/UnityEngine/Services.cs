@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -107,6 +108,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             values[key] = value;
+            Write();
         }
 
         public static string GetString(string key, string defaultValue = "")
@@ -117,6 +119,7 @@ namespace UnityEngine
         public static void SetString(string key, string value)
         {
             values[key] = value;
+            Write();
         }
 
         public static bool HasKey(string key)
@@ -127,6 +130,28 @@ namespace UnityEngine
         public static void DeleteKey(string key)
         {
             values.Remove(key);
+            Write();
+        }
+
+        // kept in the host's file when it names one, else in memory only
+        internal static void Read()
+        {
+            values.Clear();
+            if (EngineHost.PlayerPrefsFile != null && File.Exists(EngineHost.PlayerPrefsFile))
+            {
+                foreach (var entry in JsonDocument.Parse(File.ReadAllText(EngineHost.PlayerPrefsFile)).RootElement.EnumerateObject())
+                {
+                    values[entry.Name] = entry.Value.ValueKind == JsonValueKind.Number ? entry.Value.GetInt32() : (object)entry.Value.GetString();
+                }
+            }
+        }
+
+        static void Write()
+        {
+            if (EngineHost.PlayerPrefsFile != null)
+            {
+                File.WriteAllText(EngineHost.PlayerPrefsFile, JsonSerializer.Serialize(values));
+            }
         }
     }
 
