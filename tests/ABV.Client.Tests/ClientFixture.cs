@@ -59,6 +59,14 @@ public class ClientFixture
         return string.Join("\n", Host.Screen());
     }
 
+    // path of the running-games entry whose children show all the texts (a button by its name)
+    public static string Entry(params string[] texts)
+    {
+        var lines = Host.Screen();
+        return lines.Where(l => l.StartsWith("[Running/Content/") && l.EndsWith("]") && l.Count(c => c == '/') == 2).Select(l => l.Trim('[', ']'))
+            .FirstOrDefault(p => texts.All(t => lines.Contains(p + "/" + t) || lines.Any(l => l.StartsWith("[" + p + "/" + t + "]"))));
+    }
+
     public static void Push(string accountId, string messageJson)
     {
         Http.PostAsync(Url + "standin/push/" + accountId, new StringContent(messageJson, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();

@@ -190,12 +190,4 @@ public class Remote
         }
         return Screen();
     }
-
-    // path of the running-games entry that shows all the texts
-    public static string Entry(params string[] texts)
-    {
-        var lines = Host.Screen();
-        return lines.Where(l => l.StartsWith("[Running/Content/") && l.EndsWith("]") && l.Count(c => c == '/') == 2).Select(l => l.Trim('[', ']'))
-            .FirstOrDefault(p => texts.All(t => lines.Contains(p + "/" + t)));
-    }
 }

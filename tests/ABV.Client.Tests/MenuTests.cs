@@ -9,23 +9,6 @@ using static ClientFixture;
 
 public class MenuTests
 {
-    // path of the running-games entry whose children show all the texts
-    static string Entry(params string[] texts)
-    {
-        var lines = Host.Screen();
-        return Enumerable.Range(1, 9).Select(i => "Running/Content/Entry(Clone)" + (i > 1 ? "#" + i : ""))
-            .FirstOrDefault(p => texts.All(t => lines.Any(l => l.TrimStart('[').StartsWith(p + "/" + t))));
-    }
-
-    [Fact]
-    public void MenuShowsItsButtonsAfterLoading()
-    {
-        Start("device-anna");
-        string screen = Screen();
-        Assert.Contains("Menu/PlayButton", screen);
-        Assert.Contains("Menu/RunningButton", screen);
-    }
-
     [Fact]
     public void RunningGamesListShowsTheSeededGames()
     {

@@ -37,59 +37,71 @@ public class ProfileTests
     }
 
     [Fact]
-    public void FriendRequestNotificationOpensTheOtherPlayersProfileAndRefreshesTheFriend()
+    public void FriendRequestNotificationAddsTheFriendOpensTheirProfileAndRefreshesTheFriend()
     {
-        Start("device-anna");
+        var me = new Remote();
+        Start(me.Device);
         Host.Click("Menu/ProfileButton");
-        Push(Anna, ClaraRequest.Replace("\"Clara\"", "\"Klara\""));
-        Host.Click("Notification");
+        Push(me.Id, ClaraRequest.Replace("\"Clara\"", "\"Klara\""));
         string screen = Screen();
+        Assert.Contains("Notification/Text: Klara sent you a friend request.", screen);
+        Assert.Contains("Menu/MessagesNew: new messages", screen);
+        Host.Click("Profile/Mine");
+        Assert.Contains("Profile/Friends: Klara", Screen());
+        Host.Click("Notification");
+        screen = Screen();
         Assert.Contains("Profile/Name: Clara", screen);
         Assert.Contains("Profile/Friends: Anna", screen);
         Assert.Contains("Profile/ELO: 1185", screen);
         Assert.Contains("Profile/Lost: 1", screen);
         Assert.DoesNotContain("[Profile/Logout]", screen);
         Host.Click("Profile/Mine");
-        Assert.Contains("Profile/Friends: Ben\nClara", Screen());
+        Assert.Contains("Profile/Friends: Clara", Screen());
     }
 
     [Fact]
     public void FriendRequestInGameOpensTheSmallProfileWithRankAndPicture()
     {
         string root = UnifiedIO.Directory.Root, cache = Path.Combine(UnifiedIO.Directory.Root = Path.Combine(root, Guid.NewGuid().ToString()), "profilepics");
-        Start("device-anna");
-        foreach (var pic in new[] { "abv_farmer.png", "lhb_7.png" })
+        try
         {
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "Resources", "ai_0.png"), Path.Combine(cache, pic));
-        }
-        Host.Click("Menu/ProfileButton");
-        Assert.Equal(1, Width("Profile/Picture")); // my abv_farmer from the cache, the server's is 8 px
-        Host.Click("Menu/PlayButton");
-        Host.Click("Play/Local");
-        Push(Anna, ClaraRequest);
-        Assert.Contains("Notification/Text: Clara sent you a friend request.", Screen());
-        Host.Click("Notification");
-        string screen = Screen();
-        Assert.Contains("SmallProfile/Name: Clara", screen);
-        Assert.Contains("SmallProfile/ELO: 1185", screen);
-        Assert.Contains("SmallProfile/Rank0: Rank 0", screen);
-        Assert.DoesNotContain("SmallProfile/Rank1", screen);
-        Assert.Contains("SmallProfile/Picture: <picture>", screen);
-        Assert.Equal(1, Width("SmallProfile/Picture")); // abv_std from the resources
-        Host.Click("SmallProfile/Close");
-        Assert.DoesNotContain("SmallProfile/", Screen());
-        // abv_sheep downloaded from the server and cached; an id without a prefix is an lhb picture (here the cached lhb_7); one found nowhere shows none
-        foreach (var (pic, width) in new[] { ("abv_sheep", 8), ("H7", 1), ("abv_none", 0) })
-        {
-            Push(Anna, ClaraRequest.Replace("abv_std", pic));
-            Shown("Notification/Text");
-            Host.Settle();
+            Start("device-anna");
+            foreach (var pic in new[] { "abv_farmer.png", "lhb_7.png" })
+            {
+                File.Copy(Path.Combine(AppContext.BaseDirectory, "Resources", "ai_0.png"), Path.Combine(cache, pic));
+            }
+            Host.Click("Menu/ProfileButton");
+            Assert.Equal(1, Width("Profile/Picture")); // my abv_farmer from the cache, the server's is 8 px
+            Host.Click("Menu/PlayButton");
+            Host.Click("Play/Local");
+            Push(Anna, ClaraRequest);
+            Assert.Contains("Notification/Text: Clara sent you a friend request.", Screen());
             Host.Click("Notification");
-            Assert.Equal(width, Width("SmallProfile/Picture"));
+            string screen = Screen();
+            Assert.Contains("SmallProfile/Name: Clara", screen);
+            Assert.Contains("SmallProfile/ELO: 1185", screen);
+            Assert.Contains("SmallProfile/Rank0: Rank 0", screen);
+            Assert.DoesNotContain("SmallProfile/Rank1", screen);
+            Assert.Contains("SmallProfile/Picture: <picture>", screen);
+            Assert.Equal(1, Width("SmallProfile/Picture")); // abv_std from the resources
+            Host.Click("SmallProfile/Close");
+            Assert.DoesNotContain("SmallProfile/", Screen());
+            // abv_sheep downloaded from the server and cached; an id without a prefix is an lhb picture (here the cached lhb_7); one found nowhere shows none
+            foreach (var (pic, width) in new[] { ("abv_sheep", 8), ("H7", 1), ("abv_none", 0) })
+            {
+                Push(Anna, ClaraRequest.Replace("abv_std", pic));
+                Shown("Notification/Text");
+                Host.Settle();
+                Host.Click("Notification");
+                Assert.Equal(width, Width("SmallProfile/Picture"));
+            }
+            Assert.True(File.Exists(Path.Combine(cache, "abv_sheep.png")));
         }
-        Assert.True(File.Exists(Path.Combine(cache, "abv_sheep.png")));
-        Directory.Delete(UnifiedIO.Directory.Root, true);
-        UnifiedIO.Directory.Root = root;
+        finally
+        {
+            UnifiedIO.Directory.Root = root;
+            Directory.Delete(Path.GetDirectoryName(cache), true);
+        }
     }
 
     static int Width(string path)

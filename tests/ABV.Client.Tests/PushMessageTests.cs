@@ -137,22 +137,6 @@ public class PushMessageTests
     }
 
     [Fact]
-    public void FriendRequestNotifiesAddsTheFriendAndOpensTheirProfile()
-    {
-        var me = new Remote();
-        Start(me.Device);
-        Host.Click("Menu/ProfileButton");
-        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequest", Friend(Clara, "Clara")));
-        string screen = Screen();
-        Assert.Contains("Notification/Text: Clara sent you a friend request.", screen);
-        Assert.Contains("Menu/MessagesNew: new messages", screen);
-        Host.Click("Profile/Mine");
-        Assert.Contains("Profile/Friends: Clara", Screen());
-        Host.Click("Notification");
-        Assert.Contains("Profile/Name: Clara", Screen());
-    }
-
-    [Fact]
     public void FriendRequestAnswerNotifiesAndAddsOrDropsTheFriend()
     {
         var me = new Remote();

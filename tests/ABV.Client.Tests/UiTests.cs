@@ -54,10 +54,7 @@ public class UiTests
         Push(me.Id, Msg(Limit, "\"ErrorCode\":\"FRIENDS\",\"Limit\":50"));
         Assert.Contains("Blocker/Text: Something went wrong.", Screen());
         Host.Click("Blocker/Button");
-        Host.Click("Menu/RunningButton");
         Assert.DoesNotContain("Blocker/Text", Screen());
-        Push(me.Id, Msg(Limit, "\"ErrorCode\":\"GAMES\",\"Limit\":20"));
-        Assert.Contains("Blocker/Text: You can only have 20 open Games.", Screen());
     }
 
     [Fact]

@@ -15,6 +15,14 @@ namespace Assets.Scripts.GameScreen
         public RawImage PlayerOneImage, PlayerTwoImage;
         public bool SkipAnimations;
 
+        public Promise ShowGame(Game game)
+        {
+            GameHolder._.Games[game.Id] = new GameData<Game, Player, Statistics> { Data = game };
+            GameHolder._.CurrentGameGuid = game.Id;
+            LPManager.Instance.CurrentGameID = game.Id;
+            return ShowGame();
+        }
+
         public Promise ShowGame()
         {
             Game game = GameHolder._.GetCurrentGameData().Data;

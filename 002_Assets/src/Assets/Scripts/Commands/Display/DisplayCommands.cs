@@ -77,10 +77,7 @@ namespace Assets.Scripts.Commands.Display
         public Promise<object> Execute()
         {
             var def = new Deferred();
-            GameHolder._.Games[game.Id] = new GameData<Game, Player, Statistics> { Data = game };
-            GameHolder._.CurrentGameGuid = game.Id;
-            LPManager.Instance.CurrentGameID = game.Id;
-            MainGameScreenManager._.ShowGame().Done(() =>
+            MainGameScreenManager._.ShowGame(game).Done(() =>
             {
                 Player one = game.Players[game.PlayerOneID], two = game.Players[game.PlayerTwoID];
                 if (MainGameScreenManager._.SkipAnimations)
@@ -130,10 +127,7 @@ namespace Assets.Scripts.Commands.Display
         public Promise<object> Execute()
         {
             var def = new Deferred();
-            GameHolder._.Games[game.Id] = new GameData<Game, Player, Statistics> { Data = game };
-            GameHolder._.CurrentGameGuid = game.Id;
-            LPManager.Instance.CurrentGameID = game.Id;
-            MainGameScreenManager._.ShowGame().Done(() => def.Resolve());
+            MainGameScreenManager._.ShowGame(game).Done(() => def.Resolve());
             return def.Promise();
         }
     }

@@ -40,10 +40,7 @@ namespace Assets.Scripts.Commands.Requests
             var def = new Deferred();
             MessageManager.GameHub.Game(new GameSignal { GameId = gameId }).Done(reply =>
             {
-                GameHolder._.Games[gameId] = new GameData<Game, Player, Statistics> { Data = reply.Game };
-                GameHolder._.CurrentGameGuid = gameId;
-                LPManager.Instance.CurrentGameID = gameId;
-                MainGameScreenManager._.ShowGame().Done(() =>
+                MainGameScreenManager._.ShowGame(reply.Game).Done(() =>
                 {
                     MainGameScreenManager._.SkipAnimations = false;
                     def.Resolve();
