@@ -16,6 +16,7 @@ public class ClientFixture
 {
     public const string Anna = "11111111-1111-1111-1111-111111111111";
     public const string Ben = "22222222-2222-2222-2222-222222222222";
+    public const string Clara = "33333333-3333-3333-3333-333333333333";
 
     public static readonly string Url;
     private static readonly HttpClient Http = new HttpClient();

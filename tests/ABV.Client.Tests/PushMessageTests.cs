@@ -7,7 +7,6 @@ using static Remote;
 public class PushMessageTests
 {
     const string Game1 = "a0000000-0000-0000-0000-000000000001";
-    const string Clara = "33333333-3333-3333-3333-333333333333";
 
     static void OpenGame1()
     {

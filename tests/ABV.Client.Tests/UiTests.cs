@@ -63,7 +63,7 @@ public class UiTests
         var me = new Remote();
         Start(me.Device);
         Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequestAnswer", Friend(Ben, "Ben")));
-        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequest", Friend("33333333-3333-3333-3333-333333333333", "Clara")));
+        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequest", Friend(Clara, "Clara")));
         Host.Click("Menu/ProfileButton");
         Assert.Contains("Notification/Text: Ben accepted your friend request.", Shown("Notification/Text"));
         Host.Wait(1.5f);
@@ -78,7 +78,7 @@ public class UiTests
         note.onClick.Invoke();
         Host.Settle();
         Assert.Contains("Profile/Name: Clara", Screen());
-        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequestAnswer", Friend("33333333-3333-3333-3333-333333333333", "Clara")));
+        Push(me.Id, Msg("Logic.Base.garvoVoMessaging.NotifyFriendRequestAnswer", Friend(Clara, "Clara")));
         Assert.Contains("Notification/Text: Clara accepted your friend request.", Shown("Clara accepted"));
     }
 
