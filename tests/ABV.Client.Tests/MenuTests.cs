@@ -56,17 +56,30 @@ public class MenuTests
     }
 
     [Fact]
-    public void LaterStartOpensThePlayPanelAndShowsOnlyUnseenNews()
+    public void LaterStartOpensThePlayPanelShowsOnlyUnseenNewsAndKeepsTheLastLogin()
     {
-        AbvScene.Build(Url, "device-anna", Path.Combine(AppContext.BaseDirectory, "Resources"));
-        PlayerPrefs.SetInt("FirstTime", 0);
-        PlayerPrefs.SetInt("DLCVersion", 1);
-        Host.Load();
-        string screen = Screen();
-        Assert.Contains("Play/Title: New game", screen);
-        Assert.DoesNotContain("Tutorial/", screen);
-        Assert.DoesNotContain("Menu/DLCNew", screen);
-        Assert.Contains("Menu/MoreGamesNew: new games", screen);
+        EngineHost.PlayerPrefsFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".prefs.json");
+        try
+        {
+            Start("device-anna");
+            Host.Click("Menu/RunningButton");
+            AbvScene.Build(Url, "device-anna", Path.Combine(AppContext.BaseDirectory, "Resources"));
+            PlayerPrefs.SetInt("DLCVersion", 1);
+            Host.Load();
+            string screen = Screen();
+            Assert.Contains("Play/Title: New game", screen);
+            Assert.DoesNotContain("Tutorial/", screen);
+            Assert.DoesNotContain("Menu/DLCNew", screen);
+            Assert.Contains("Menu/MoreGamesNew: new games", screen);
+            Assert.Contains("Menu/OpenGames: 2", screen);
+            Push(Anna, ProfileTests.ClaraRequest);
+            Assert.Contains("Notification/Text: Clara sent you a friend request.", Screen());
+        }
+        finally
+        {
+            File.Delete(EngineHost.PlayerPrefsFile);
+            EngineHost.PlayerPrefsFile = null;
+        }
     }
 
     [Fact]

@@ -9,7 +9,7 @@ using static Remote;
 
 public class ProfileTests
 {
-    const string ClaraRequest = "{\"MessageType\":\"garvoVo.Logic.Base.garvoVoMessaging.NotifyFriendRequest\",\"GamePrefix\":\"abv\",\"FriendInfo\":"
+    public const string ClaraRequest = "{\"MessageType\":\"garvoVo.Logic.Base.garvoVoMessaging.NotifyFriendRequest\",\"GamePrefix\":\"abv\",\"FriendInfo\":"
         + "{\"garvoVoAccountID\":\"33333333-3333-3333-3333-333333333333\",\"DisplayName\":\"Clara\",\"ProfilePicUrl\":\"abv_std\"}}";
 
     [Fact]

@@ -21,6 +21,13 @@ public class garvoVoIdentityManager : zfMonoBehaviourSingleton<garvoVoIdentityMa
 
     public string Token { get; private set; }
 
+    protected override void Awake()
+    {
+        base.Awake();
+        Token = PlayerPrefs.GetString("Token", null);
+        validUntil = new DateTime(long.Parse(PlayerPrefs.GetString("TokenValidUntil", "0")), DateTimeKind.Utc);
+    }
+
     public bool CheckAccessTokenValid()
     {
         return Token != null && validUntil > DateTime.UtcNow;
@@ -43,6 +50,8 @@ public class garvoVoIdentityManager : zfMonoBehaviourSingleton<garvoVoIdentityMa
                 {
                     Token = reply.Reply.Token;
                     validUntil = reply.Reply.ValidUntilUTC.ToUniversalTime();
+                    PlayerPrefs.SetString("Token", Token);
+                    PlayerPrefs.SetString("TokenValidUntil", validUntil.Ticks.ToString());
                     garvoVoId = AccountInformationHolder.Instance.Id = reply.Reply.AccountId;
                     def.Resolve();
                 })
@@ -63,6 +72,8 @@ public class garvoVoIdentityManager : zfMonoBehaviourSingleton<garvoVoIdentityMa
     {
         Token = null;
         login = null;
+        PlayerPrefs.DeleteKey("Token");
+        PlayerPrefs.DeleteKey("TokenValidUntil");
         LPManager._.Logout();
     }
 }
