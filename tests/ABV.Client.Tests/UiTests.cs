@@ -2,6 +2,7 @@ using System;
 using System.Net.Sockets;
 using System.Text;
 using ABV.Example;
+using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 using static ClientFixture;
@@ -120,5 +121,35 @@ public class UiTests
         Assert.True(missing);
         Assert.Contains("Play/Title", unlocked);
         Assert.DoesNotContain("Options/Title", unlocked);
+    }
+
+    [Fact]
+    public void TransitionStartedWhileAnotherRunsCompletesItAndAMissingOneCompletesAtOnce()
+    {
+        Start("device-" + Guid.NewGuid());
+        var credits = Host.Find("Credits").GetComponent<zfUGUITweener>();
+        bool entered = false, missing = false;
+        credits.StartTransition("Enter", () => entered = true);
+        credits.StartTransition("Exit");
+        Assert.True(entered);
+        credits.StartTransition("Enter");
+        Host.Settle();
+        Assert.Contains("Credits/Title", Screen());
+        var group = new zfTransitionGroup();
+        group.TransitionGroupMembers.Add(new zfTransitionGroupMember { Tweener = credits, TransitionName = "Missing" });
+        group.PlayTransitionGroup(() => missing = true);
+        Assert.True(missing);
+        var farm = new GameObject("Farm");
+        farm.SetActive(false);
+        var tweener = farm.AddComponent<zfTransformTweener>();
+        foreach (var name in new[] { "Enter", "Exit" })
+        {
+            tweener.Transitions.Add(new zfTransformData { TransitionName = name, LocalRotation = Quaternion.identity, LocalScale = Vector3.one });
+        }
+        farm.SetActive(true);
+        tweener.StartTransition("Exit");
+        tweener.StartTransition("Enter");
+        Host.Settle();
+        Assert.True(farm.activeSelf);
     }
 }
