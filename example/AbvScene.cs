@@ -276,8 +276,9 @@ namespace ABV.Example
             sp.GamesLostText = Label(small.transform, "Lost", "");
             sp.RankImages = Enumerable.Range(0, 6).Select(i =>
             {
-                var rank = Label(small.transform, "Rank" + i, "Rank " + i, false);
-                return rank.gameObject.AddComponent<Image>();
+                var rank = Obj(small.transform, "Rank" + i, false);
+                Label(rank.transform, "Name", "Rank " + i);
+                return rank.AddComponent<Image>();
             }).ToArray();
             Btn(small.transform, "Close", "Close", sp.CloseClicked);
 

@@ -28,12 +28,19 @@ public class ProfileTests
         Assert.Equal(8, picture.width);
         Push(Anna, Msg("Logic.Base.garvoVoMessaging.NotifyRemovedFromFriendList", Friend(Ben, "Ben")));
         // my friends stay cached for three minutes after their last fetch (measured with DateTime.UtcNow), then come from the server again
+        var lastGet = typeof(ProfileRepo).GetField("lastMyFriendsget", BindingFlags.NonPublic | BindingFlags.Instance);
         foreach (var (minutes, friends) in new[] { (2.9, "Clara"), (3.0, "Ben\nClara") })
         {
-            typeof(ProfileRepo).GetField("lastMyFriendsget", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ProfileRepo.Instance, DateTime.UtcNow.AddMinutes(-minutes));
+            lastGet.SetValue(ProfileRepo.Instance, DateTime.UtcNow.AddMinutes(-minutes));
             Host.Click("Profile/Mine");
             Assert.Contains("Profile/Friends: " + friends + "\n", Screen() + "\n");
         }
+        // a fetch still running when I log out ends with its own answer
+        lastGet.SetValue(ProfileRepo.Instance, DateTime.MinValue);
+        int count = 0;
+        ProfileRepo.Instance.MyFriends.Done(friends => count = friends.Count);
+        Host.Click("Profile/Logout");
+        Assert.Equal(2, count);
     }
 
     [Fact]
@@ -80,7 +87,7 @@ public class ProfileTests
             string screen = Screen();
             Assert.Contains("SmallProfile/Name: Clara", screen);
             Assert.Contains("SmallProfile/ELO: 1185", screen);
-            Assert.Contains("SmallProfile/Rank0: Rank 0", screen);
+            Assert.Contains("SmallProfile/Rank0/Name: Rank 0", screen);
             Assert.DoesNotContain("SmallProfile/Rank1", screen);
             Assert.Contains("SmallProfile/Picture: <picture>", screen);
             Assert.Equal(1, Width("SmallProfile/Picture")); // abv_std from the resources
