@@ -24,6 +24,16 @@ public class PasswordResetTests
         return output.ToString();
     }
 
+    // the action's requests fail at the server; the failure shows on the blocker
+    static void Failing(Action action)
+    {
+        string url = WebServiceHelper._.BaseUrl;
+        WebServiceHelper._.BaseUrl = url + "down/";
+        action();
+        WebServiceHelper._.BaseUrl = url;
+        Assert.Contains("[Blocker/Button] Ok", Screen());
+    }
+
     static void OpenResetWith(string name, string domain, string ending)
     {
         Start("device-anna");
@@ -42,6 +52,9 @@ public class PasswordResetTests
         Assert.Contains("ResetPassword/EmailLabel: E-mail: name @ domain . ending (red)", Screen());
         Host.Type("ResetPassword/Domain", "nowhere");
         Host.Type("ResetPassword/Ending", "com");
+        Failing(() => Host.Click("ResetPassword/Send"));
+        Host.Click("Blocker/Button");
+        Assert.Contains("[ResetPassword/Send]", Screen());
         Host.Click("ResetPassword/Send");
         string screen = Screen();
         Assert.Contains("Blocker/Text: Unknown e-mail address", screen);
@@ -70,6 +83,8 @@ public class PasswordResetTests
         Assert.Contains("Blocker/Text: Wrong reset code", Screen());
         Host.Click("Blocker/Button");
         Host.Type("ResetCode/Code", Regex.Match(mail, @"code is (\d+)").Groups[1].Value);
+        Failing(() => Host.Click("ResetCode/Reset"));
+        Host.Click("Blocker/Button");
         Host.Click("ResetCode/Reset");
         string screen = Screen();
         Assert.DoesNotContain("ResetCode/", screen);
