@@ -1,6 +1,7 @@
 using System;
 using ABV.Example;
 using garvoVo.BaseLogic.garvoVoMessaging.Signals;
+using garvoVo.Logic.ABV.Model;
 using Xunit;
 using static ClientFixture;
 using static Remote;
@@ -45,6 +46,12 @@ public class MatchmakingTests
         Host.Click("Menu/PlayButton");
         Host.Click("Play/Ranked");
         Host.Click("Play/Join/Close");
+        // a disabled matchmaking manager stops listening and listens again, once, when enabled
+        var matchMaking = MatchMakingManagerBase<Game, Player, Statistics>.Instance;
+        matchMaking.enabled = false;
+        Push(me.Id, Msg("BaseLogic.garvoVoMessaging.MatchMaking.MatchmakingCanceledStreamMessage", "\"GameId\":\"" + Guid.NewGuid() + "\""));
+        Assert.DoesNotContain("Blocker/Text", Screen());
+        matchMaking.enabled = true;
         Push(me.Id, Msg("BaseLogic.garvoVoMessaging.MatchMaking.MatchmakingCanceledStreamMessage", "\"GameId\":\"" + Guid.NewGuid() + "\""));
         Assert.Contains("Blocker/Text: Your opponent cancelled.", Screen());
         Host.Click("Blocker/Button");

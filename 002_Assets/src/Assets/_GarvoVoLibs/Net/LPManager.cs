@@ -22,6 +22,21 @@ public class LPManager : zfMonoBehaviourSingleton<LPManager>
         listeners[messageType] = handlers + handler;
     }
 
+    public void RemoveListener(Type messageType, EventHandler<FeedMessageArgs> handler)
+    {
+        EventHandler<FeedMessageArgs> handlers;
+        listeners.TryGetValue(messageType, out handlers);
+        handlers -= handler;
+        if (handlers == null)
+        {
+            listeners.Remove(messageType);
+        }
+        else
+        {
+            listeners[messageType] = handlers;
+        }
+    }
+
     public Promise<object> Login()
     {
         if (login == null)
