@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using ABV.Example;
 using garvoVo.BaseLogic.garvoVoApiCommands.Replys;
 using Assets._GarvoVoLibs.SimpleEncryption;
@@ -46,9 +48,14 @@ public class ComponentTests
         SteamPoster.ApiAddress = Url + "api/";
         SteamPoster.Post("DeviceLoginApiCommand", "{\"DeviceId\":\"device-anna\",\"GamePrefix\":\"abv\"}").Done(t => text = t).Fail(() => failed++);
         SteamPoster.Post("NoSuchCommand", "{}").Fail(() => failed++);
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        SteamPoster.ApiAddress = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/";
+        closed.Stop();
+        SteamPoster.Post("DeviceLoginApiCommand", "{}").Fail(() => failed++);
         Host.Settle();
         Assert.Equal(Anna, JsonConvert.DeserializeObject<LoginApiReply>(text, WebServiceHelper.JsonSettings).AccountId.ToString());
-        Assert.Equal(1, failed);
+        Assert.Equal(2, failed);
     }
 
     static bool Shows(Material m, Color mult, Color add)
