@@ -1,8 +1,11 @@
 using System;
+using System.Linq;
 using System.Text;
 using _GarvoVoLibs;
 using BestHTTP;
+using garvoVo.Logic.Base.garvoVoMessaging;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using Promises;
 
 // REST client of the game server; also carries the posts of the hubs and the push feed.
@@ -11,6 +14,7 @@ public class WebServiceHelper : zfMonoBehaviourSingleton<WebServiceHelper>
     public static readonly JsonSerializerSettings JsonSettings = new JsonSerializerSettings
     {
         TypeNameHandling = TypeNameHandling.Auto,
+        SerializationBinder = new LibraryTypesBinder(),
         Converters = { new SmallGuidConverter() }
     };
 
@@ -61,4 +65,19 @@ public class ApiCallResult<T>
     public T Reply { get; set; }
 
     public string ClientError { get; set; }
+}
+
+// A "$type" in a message may only name a type of the shared library.
+public class LibraryTypesBinder : DefaultSerializationBinder
+{
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+        var library = typeof(garvoVoMessageBase).Assembly;
+        var type = assemblyName == library.GetName().Name ? base.BindToType(assemblyName, typeName) : null;
+        if (type == null || type.GetGenericArguments().Any(argument => argument.Assembly != library))
+        {
+            throw new JsonSerializationException("Type not allowed: " + typeName + ", " + assemblyName);
+        }
+        return type;
+    }
 }
