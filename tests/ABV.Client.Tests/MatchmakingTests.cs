@@ -46,7 +46,7 @@ public class MatchmakingTests
         Host.Click("Menu/PlayButton");
         Host.Click("Play/Ranked");
         Host.Click("Play/Join/Close");
-        // a disabled matchmaking manager stops listening and listens again, once, when enabled
+        // a disabled matchmaking manager stops listening until it is enabled again
         var matchMaking = MatchMakingManagerBase<Game, Player, Statistics>.Instance;
         matchMaking.enabled = false;
         Push(me.Id, Msg("BaseLogic.garvoVoMessaging.MatchMaking.MatchmakingCanceledStreamMessage", "\"GameId\":\"" + Guid.NewGuid() + "\""));
