@@ -12,14 +12,14 @@ public class OptionsManager : zfMonoBehaviourSingleton<OptionsManager>
         {
             language.Init();
         }
-        SoundToggle.isOn = MonoBehaviourSingleton<SoundManager>.Instance.PlaySoundFX;
+        SoundToggle.isOn = SoundManager.Instance.PlaySoundFX;
         QualityToggle.isOn = QualityManager.Instance.QualitySetting;
     }
 
     public void SoundToggled(bool on)
     {
-        MonoBehaviourSingleton<SoundManager>.Instance.TogglePlayMusic(on);
-        MonoBehaviourSingleton<SoundManager>.Instance.TogglePlaySoundFX(on);
+        SoundManager.Instance.TogglePlayMusic(on);
+        SoundManager.Instance.TogglePlaySoundFX(on);
     }
 
     public void QualityToggled(bool on)
