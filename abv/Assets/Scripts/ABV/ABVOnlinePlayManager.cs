@@ -12,12 +12,6 @@ using UnityEngine;
 
 public class ABVOnlinePlayManager : OnlinePlayManagerBase<Game, Player, Statistics>
 {
-    public ABVOnlinePlayManager()
-        : base()
-    {
-
-    }
-
     public override void UpdateGame(Guid gameid)
     {
         if (!GameHolderBase<Game, Player, Statistics>.Instance.Games.ContainsKey(gameid))

@@ -5,11 +5,6 @@ using garvoVo.Logic.ABV.Model;
 
 public class ABVProfileManager : ProfileManagerBase
 {
-    public ABVProfileManager()
-        : base()
-    {
-
-    }
     protected override void LoadStatistics()
     {
         StatisticsManager<Statistics>.Instance.Clear();
@@ -27,8 +22,7 @@ public class ABVProfileManager : ProfileManagerBase
             })
             .Fail((reply) =>
             {
-                string message = "An error occured";
-                LoadingBlockerManager.Instance.ShowBlock(message, "Ok", () =>
+                LoadingBlockerManager.Instance.ShowBlock("An error occured", "Ok", () =>
                 {
                     LoadingBlockerManager.Instance.HideBlock();
                     ProfileClicked();

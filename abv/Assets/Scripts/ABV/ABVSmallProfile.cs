@@ -18,8 +18,7 @@ public class ABVSmallProfile :SmallProfileManager
             })
             .Fail((signal) =>
             {
-                string message = "An error occured";
-                LoadingBlockerManager.Instance.ShowBlock(message, "Ok", () =>
+                LoadingBlockerManager.Instance.ShowBlock("An error occured", "Ok", () =>
                 {
                     LoadingBlockerManager.Instance.HideBlock();
                 }, 0, false);
@@ -39,8 +38,7 @@ public class ABVSmallProfile :SmallProfileManager
             })
             .Fail((reply) =>
             {
-                string message = "An error occured";
-                LoadingBlockerManager.Instance.ShowBlock(message, "Ok", () =>
+                LoadingBlockerManager.Instance.ShowBlock("An error occured", "Ok", () =>
                 {
                     LoadingBlockerManager.Instance.HideBlock();
                 }, 0, false);
